@@ -103,8 +103,8 @@ namespace WordToLatex.Bin
 
 			if (_outputFile == "")
 			{
-				// For example, "report.doc" becomes "report.tex".
-				_outputFile = _inputFile.Replace(".doc", "") + ".tex";
+				// For example, "report.docx" becomes "report.tex".
+				_outputFile = System.IO.Path.ChangeExtension(_inputFile, ".tex");
 			}
 
 			return true;
