@@ -1,6 +1,6 @@
 /*
- * Stand-in for Windows' Kernel32: SetConsoleCtrlHandler alone. SIGINT writes to a pipe, and a
- * thread reading it calls the handler, outside the signal handler.
+ * Stand-in for Windows' Kernel32: SetConsoleCtrlHandler only. SIGINT reaches the handler
+ * through a pipe and a thread, not in the signal handler.
  */
 #include <pthread.h>
 #include <signal.h>

@@ -43,19 +43,17 @@ namespace WordToLatex.Lib
 		public static void Convert()
 		{
 			Log.Write("Converting to " + _outputFile);
-			XmlNamespaceManager ns = new XmlNamespaceManager(_document.NameTable);
-			ns.AddNamespace("w", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 			using (StreamWriter writer = new StreamWriter(_outputFile))
 			{
 				writer.WriteLine("\\documentclass{article}\n\\begin{document}");
-				foreach (XmlNode paragraph in _document.SelectNodes("//w:p", ns))
+				foreach (XmlElement paragraph in _document.GetElementsByTagName("w:p"))
 				{
 					if (Breaked)
 						return;
 					string text = Regex.Replace(paragraph.InnerText, @"[\\{}$&#%_^~]", m => m.Value == "\\"
 						? @"\textbackslash{}" : "\\" + m.Value + ("^~".Contains(m.Value) ? "{}" : ""));
-					XmlNode style = paragraph.SelectSingleNode("w:pPr/w:pStyle/@w:val", ns);
-					XmlElement command = style == null ? null : _options.DocumentElement[style.Value];
+					XmlElement style = paragraph["w:pPr"]?["w:pStyle"];
+					XmlElement command = style == null ? null : _options.DocumentElement[style.GetAttribute("w:val")];
 					writer.WriteLine((command == null ? text : "\\" + command.InnerText + "{" + text + "}") + "\n");
 				}
 				writer.WriteLine(@"\end{document}");
@@ -64,9 +62,6 @@ namespace WordToLatex.Lib
 			Log.Write("Done.");
 		}
 
-		/// <summary>
-		/// Closes the opened document; may be called twice.
-		/// </summary>
 		public static void Quit()
 		{
 			if (_archive != null)

@@ -1,5 +1,5 @@
 /*
- * Errors the convertor reports by message alone; a fatal one means the input cannot be read.
+ * Convertor errors; a fatal one means the input cannot be read.
  */
 using System;
 
