@@ -1,6 +1,5 @@
 /*
- * Stand-in for Windows' Kernel32: SetConsoleCtrlHandler only. SIGINT reaches the handler
- * through a pipe and a thread, not in the signal handler.
+ * Stand-in for Windows' Kernel32: SetConsoleCtrlHandler only; a thread calls it on SIGINT.
  */
 #include <pthread.h>
 #include <signal.h>

@@ -1,5 +1,4 @@
 #!/bin/sh
-# One check a job; prints "N passed, N failed".
 bin=$(pwd)/bin
 export HOME=$(mktemp -d)
 cp tests/*.docx "$HOME" && cd "$HOME"
@@ -11,7 +10,7 @@ run() { mono "$bin/WordToLatex.exe" "$@"; }
 
 run -i sample.docx -opt "$bin/config.xml" >/dev/null
 check convert 'grep -q "^\\\\section{Salt \\\\& pepper}$" sample.tex'
-check bad-option 'run -x | grep -q "Bad option: -x"'
+check bad-option 'run -x | grep -q "Bad option: -x" && run -o | grep -q "Bad option: -o"'
 check missing-input 'run -i none.docx -opt "$bin/config.xml" | grep -q "Fatal error: Cannot open"'
 check missing-options 'run -i sample.docx -opt none.xml | grep -q "Cannot read options"'
 check install 'run -install; grep -rq "$bin/WordToLatex.exe" .mono && run -uninstall && ! grep -rq "$bin" .mono'

@@ -62,16 +62,19 @@ namespace WordToLatex.Bin
 				switch (string.IsInterned(args[i]))
 				{
 					case "-i":
+						if (i+1 == args.Length) goto default;
 						_inputFile = args[i+1];
 						++i;
 						break;
 
 					case "-o":
+						if (i+1 == args.Length) goto default;
 						_outputFile = args[i+1];
 						++i;
 						break;
 
 					case "-opt":
+						if (i+1 == args.Length) goto default;
 						_optionsFile = args[i+1];
 						++i;
 						break;
