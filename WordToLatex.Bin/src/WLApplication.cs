@@ -56,10 +56,10 @@ namespace WordToLatex.Bin
 
 		static private bool ProcessCmdLineArgs(string[] args)
 		{
-			string me = "Usage: -i <inputFilename> -o <outputFilename> -opt <optionsFilename>";
+			string usage = "Usage: -i <inputFilename> -o <outputFilename> -opt <optionsFilename>";
 
 			for(int i=0; i<args.Length; ++i)
-				switch (string.IsInterned(args[i]))
+				switch (args[i])
 				{
 					case "-i":
 						if (i+1 == args.Length) goto default;
@@ -80,7 +80,7 @@ namespace WordToLatex.Bin
 						break;
 
 					case "-h":
-						Console.WriteLine(me);
+						Console.WriteLine(usage);
 						return false;
 
 					case "-install":
@@ -93,14 +93,14 @@ namespace WordToLatex.Bin
 
 					default:
 						Console.WriteLine("Bad option: " + args[i]);
-						Console.WriteLine(me);
+						Console.WriteLine(usage);
 						return false;
 				}
 
 			if (_inputFile == "")
 			{
 				Console.WriteLine("Input file not specified.");
-				Console.WriteLine(me);
+				Console.WriteLine(usage);
 				return false;
 			}
 
