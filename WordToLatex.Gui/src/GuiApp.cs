@@ -18,9 +18,7 @@ namespace WordToLatex.Gui
         {
             try
             {
-                MainForm view = new MainForm(false);
-                Application.Run(view);
-
+                Application.Run(new MainForm(false));
             }
             catch (Exception ex)
             {
